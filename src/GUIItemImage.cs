@@ -1,0 +1,5 @@
+/// <summary>
+/// An image item of a screen.
+/// </summary>
+public class GUIItemImage : GUIItem {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// A text item of a screen.
+/// </summary>
+public class GUIItemText : GUIItem {
+}

@@ -1,0 +1,9 @@
+// Stand-in for the native plug-in that routes sound to the device's speaker: records the call.
+public static class iPhoneSpeaker
+{
+	public static int ForcedCount;
+
+	internal static void Clear() { ForcedCount = 0; }
+
+	public static void ForceToSpeaker() { ForcedCount++; }
+}
