@@ -29,6 +29,7 @@ public class HighScoreScreenGUIItemManager : GUIItemsManager
             mCreatedHCSubScreen = _highscoreScreenmanager.GetComponent<ScreenManager>();
         }
 
+        CustomStatus();
         Init();
     }
 

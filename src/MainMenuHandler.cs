@@ -71,6 +71,12 @@ public class MainMenuHandler : GUIItemsManager
 
         ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.GoogleAnalyticsScreen, "HomeScreen",null);
 
+        // The daily bonus dialog opens over the menu whenever the check finds it due.
+        if (DailyBonusHandler.instance.DailyBonusCheckStatus())
+        {
+            Instantiate(DailyBonusSubScreenManager);
+        }
+
 
     }
     

@@ -273,7 +273,7 @@ public class MainScreenGUIItemsManager : GUIItemsManager
 
     void ExternalCallBack(eEXTERNAL_REQ_TYPE pType, string pdata, string pStatus)
     {
-
+        UpdateSignInStatus();
     }
 
     /// <summary>

@@ -240,6 +240,8 @@ public class ObstacleCreation : MonoBehaviour {
         if(GameObject.Find("PoliceCar(Clone)") != null)
         {
             Destroy(GameObject.Find("PoliceCar(Clone)"));
+            // The rider outlasted the pursuit.
+            PlayerController.instance.PopUP("EvadePersuit");
         }
     }
 }

@@ -487,6 +487,7 @@ public class PlayerController : MonoBehaviour {
                 {
                     ScoreHandler._instance.IsCaughtByPolice = true;
                 }
+                PopUP("Busted");
                 transform.GetComponent<Collider>().enabled = false;
                 PlayerDying();
             }
@@ -654,7 +655,7 @@ public class PlayerController : MonoBehaviour {
             case "Busted":
                 PopUpReference = Instantiate(BustedPopUp) as GameObject;
                 // Mission 5 records the capture; mission 9 sets GirlCaught only once, and only
-                // when the girl is selected.
+                // when the girl is selected. Mission 6's evaded pursuit is recorded below.
                 print("Busted condition has called");
                 if(PlayerPrefs.GetInt("CurrentSelectedMission") == 5) //For Busted Mission
                     PlayerPrefs.SetInt("IsCaughtByePolice",1);
@@ -665,6 +666,8 @@ public class PlayerController : MonoBehaviour {
                 break;
             case "EvadePersuit":
                 PopUpReference = Instantiate(EvadePersuitPopUp) as GameObject;
+                if (PlayerPrefs.GetInt("CurrentSelectedMission") == 6) //For Evade Pursuit Mission
+                    PlayerPrefs.SetInt("EvadePersuitPlayer", 1);
                 break;
             default:
                 break;
@@ -809,6 +812,9 @@ public class PlayerController : MonoBehaviour {
     //When Player hit the obstacles this function is called to adjust the screen for gameover
     public void SetObjectsAfterPlayerDie()
     {
+        // A ride that ends with the no-trucks unlock in force counts for mission 10.
+        if (PlayerPrefs.GetInt("CurrentSelectedMission") == 9 && PlayerPrefs.GetInt("NoTruckUnlock") == 1)
+            PlayerPrefs.SetInt("NoTruckunlockMission", 1);
         // These unlock flags are cleared on every crash, so they never carry over to the next run.
         PlayerPrefs.SetInt("CopUnlock", 0);
         PlayerPrefs.SetInt("NoTruckUnlock", 0);

@@ -19,6 +19,15 @@ public class PowerUpManager : MonoBehaviour {
 	
 	}
 	
+	// While a ride runs, a power-up is offered every GDelayTime seconds at the traffic pattern
+	// being spawned.
+	void Update () {
+		if(GamePlayHandler.instance._IsgameStart && ObstacleCreation.instance.loadedpattern != null && Time.time - StartTime >= GDelayTime)
+		{
+			CreatePowerUp(ObstacleCreation.instance.loadedpattern.transform);
+		}
+	}
+
 	/// <summary>
 	/// New power-ups appear only while none is running. Random.Range with ints excludes the upper
 	/// bound, so 1 or 2 is picked with equal odds.
