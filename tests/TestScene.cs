@@ -28,6 +28,38 @@ public abstract class TestScene : IDisposable
 		EngineHost.LoadScene(9);
 	}
 
+	/// <summary>
+	/// Loads the game scene as the start builds it and runs its first frame. Unless the test set
+	/// its own, the daily bonus counts as collected today, so its dialog stays closed.
+	/// </summary>
+	protected static void LoadGame()
+	{
+		if (!PlayerPrefs.HasKey("StoredDateTime"))
+		{
+			DateTime now = DateTime.Now;
+			PlayerPrefs.SetString("StoredDateTime", now.Year + "_" + now.Month + "_" + now.Day + "_" + now.Hour + "_" + now.Minute + "_" + now.Second);
+		}
+		Scenes.Register();
+		EngineHost.LoadScene(1);
+		EngineHost.Frame(Step);
+	}
+
+	/// <summary>With the tutorial off, Play on the start menu, until the ride runs.</summary>
+	protected static void StartRide()
+	{
+		PlayerPrefs.SetInt("TutorialChecKey", 1);
+		LoadGame();
+		Tap("Play");
+		Run(0.5f);
+		Assert.True(GamePlayHandler.instance._IsgameStart);
+	}
+
+	/// <summary>The rider passes through traffic untouched, for tests about other things.</summary>
+	protected static void Untouchable()
+	{
+		GameObject.Find("Player").GetComponent<Collider>().enabled = false;
+	}
+
 	protected static void Run(float seconds)
 	{
 		for (float t = 0f; t < seconds - 1e-4f; t += Step)
