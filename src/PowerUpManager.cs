@@ -8,6 +8,7 @@ public class PowerUpManager : MonoBehaviour {
 	public GameObject DoubbleScorePower;
 	public float StartTime;
 	float GDelayTime = 15;
+	GameObject mLastPattern;
 	// Use this for initialization
 	void Start () {
 		
@@ -19,13 +20,15 @@ public class PowerUpManager : MonoBehaviour {
 	
 	}
 	
-	// While a ride runs, a power-up is offered every GDelayTime seconds at the traffic pattern
-	// being spawned.
+	// While a ride runs, the first traffic pattern loaded once GDelayTime seconds have passed
+	// carries a power-up, placed as the pattern spawns ahead of the rider.
 	void Update () {
-		if(GamePlayHandler.instance._IsgameStart && ObstacleCreation.instance.loadedpattern != null && Time.time - StartTime >= GDelayTime)
+		GameObject pattern = ObstacleCreation.instance.loadedpattern;
+		if(GamePlayHandler.instance._IsgameStart && pattern != null && pattern != mLastPattern && Time.time - StartTime >= GDelayTime)
 		{
-			CreatePowerUp(ObstacleCreation.instance.loadedpattern.transform);
+			CreatePowerUp(pattern.transform);
 		}
+		mLastPattern = pattern;
 	}
 
 	/// <summary>

@@ -60,6 +60,32 @@ public abstract class TestScene : IDisposable
 		GameObject.Find("Player").GetComponent<Collider>().enabled = false;
 	}
 
+	/// <summary>No more traffic: the pattern on the road goes and none follows.</summary>
+	protected static void NoTraffic()
+	{
+		GameObject.Find("ObsticleGeneration").GetComponent<ObsticleGeneration>().enabled = false;
+		UnityEngine.Object.Destroy(ObstacleCreation.instance.loadedpattern);
+		Run(Step);
+	}
+
+	protected static string TextOf(string name)
+	{
+		return GameObject.Find(name).GetComponent<GUIText>().text;
+	}
+
+	protected static string TextureOf(string name)
+	{
+		return GameObject.Find(name).GetComponent<GUITexture>().texture.name;
+	}
+
+	/// <summary>Puts the rider past the right-hand limit, which ends the ride on the next frame.</summary>
+	protected static void Crash()
+	{
+		Transform rider = PlayerController.instance.transform;
+		rider.position = new Vector3(10f, rider.position.y, rider.position.z);
+		Run(0.1f);
+	}
+
 	protected static void Run(float seconds)
 	{
 		for (float t = 0f; t < seconds - 1e-4f; t += Step)
