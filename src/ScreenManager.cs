@@ -12,9 +12,10 @@ public class ScreenManager : MonoBehaviour {
 	GUIItemsManager mCurrentManager;
 	bool mbClosing;
 
+	// The first screen shows unless a screen was loaded before Start.
 	void Start()
 	{
-		if(_firstScreen != string.Empty)
+		if(_firstScreen != string.Empty && mCurrentScreen == null)
 		{
 			LoadScreen(_firstScreen);
 		}
