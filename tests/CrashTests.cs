@@ -149,15 +149,6 @@ public class CrashTests : TestScene
 		Assert.True(Exists("Xp_Camera(Clone)"));
 	}
 
-	static void EndRide()
-	{
-		Crash();
-		Run(0.5f);
-		Tap("No");
-		Run(0.5f);
-		Assert.True(Exists("GameOverScreen(Clone)"));
-	}
-
 	[Fact]
 	public void Job11_GameOverSavesTheRideAndRetryStartsAnother()
 	{

@@ -45,7 +45,7 @@ public class EffectTests : TestScene
 	}
 
 	/// <summary>Steers the ride into the right-hand limit until the died rider is spawned.</summary>
-	static GameObject Crash()
+	static GameObject CrashRider()
 	{
 		EngineHost.SetAcceleration(new Vector3(1f, 0f, 0f));
 		RunUntil(() => Exists("DiedPlayer(Clone)"), 3f);
@@ -122,7 +122,7 @@ public class EffectTests : TestScene
 		PlayerPrefs.SetInt("HighScore2", 1);
 		PlayerPrefs.SetInt("FirstTimeHighscoreEffect", 1);
 		StartRide();
-		Crash();
+		CrashRider();
 		RunUntil(() => Exists("NewHighScore"), 10f);
 		Transform banner = GameObject.Find("NewHighScore").transform;
 		float smallest = 1f, largest = 1f;
@@ -314,7 +314,7 @@ public class EffectTests : TestScene
 	public void Job20_BloodDestroy_RemovesTheBloodTwoSecondsAfterItLands()
 	{
 		StartRide();
-		Crash();
+		CrashRider();
 		RunUntil(() => Exists("Blood(Clone)"), 10f);
 		GameObject blood = GameObject.Find("Blood(Clone)");
 		RunGameTime(1.9f);
@@ -344,7 +344,7 @@ public class EffectTests : TestScene
 		StartRide();
 		GameObject pattern = ObstacleCreation.instance.loadedpattern;
 		Assert.True(pattern != null);
-		Crash();
+		CrashRider();
 		Run(0.1f);
 		Assert.True(pattern == null);
 	}
@@ -378,7 +378,7 @@ public class EffectTests : TestScene
 	public void Job20_DiedPlayerForce_LaunchesTheRiderAndLeavesBloodWhereItLands()
 	{
 		StartRide();
-		GameObject body = Crash();
+		GameObject body = CrashRider();
 		Vector3 start = body.transform.position;
 		EngineHost.Frame(Step);
 		Vector3 moved = body.transform.position - start;

@@ -66,14 +66,6 @@ public class ProgressTests : TestScene
 		Assert.True(GamePlayHandler.instance._IsgameStart);
 	}
 
-	static void EndRide()
-	{
-		Crash();
-		Run(0.5f);
-		Tap("No");
-		Run(0.5f);
-	}
-
 	[Fact]
 	public void Job13_AMissionsTasksCompleteAtGameOverAndOkMovesToTheNext()
 	{

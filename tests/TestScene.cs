@@ -86,6 +86,16 @@ public abstract class TestScene : IDisposable
 		Run(0.1f);
 	}
 
+	/// <summary>Crashes, then declines the revive: the game over screen.</summary>
+	protected static void EndRide()
+	{
+		Crash();
+		Run(0.5f);
+		Tap("No");
+		Run(0.5f);
+		Assert.True(Exists("GameOverScreen(Clone)"));
+	}
+
 	protected static void Run(float seconds)
 	{
 		for (float t = 0f; t < seconds - 1e-4f; t += Step)
