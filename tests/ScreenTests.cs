@@ -141,7 +141,7 @@ public class ScreenTests : TestScene
 	}
 
 	[Fact]
-	public void AColourFadeReachesItsColourAfterItsFrames()
+	public void Job20_CChangeColorGUITexture_FadeReachesItsColourAfterItsFrames()
 	{
 		CChangeColorGUITexture fade = null;
 		Build(() =>
