@@ -220,8 +220,6 @@ namespace UnityEngine
 			return StartCoroutine((IEnumerator)EngineHost.Call(this, methodName));
 		}
 
-		public void StopAllCoroutines() { EngineHost.StopCoroutines(this); }
-
 		public void Invoke(string methodName, float time) { EngineHost.Invoke(this, methodName, time); }
 
 		public static void print(object message) { Debug.Log(message); }
@@ -263,7 +261,6 @@ namespace UnityEngine
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Transform root { get { return mParent == null ? this : mParent.root; } }
-		public int childCount { get { return mChildren.Count; } }
 		public Transform GetChild(int index) { return mChildren[index]; }
 
 		/// <summary>Keeps the world position and rotation, as Unity does.</summary>

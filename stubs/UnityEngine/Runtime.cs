@@ -33,7 +33,6 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return button == 0 && sTouch; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && sTouch && !sWasTouch; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && !sTouch && sWasTouch; }
-		public static bool GetKey(KeyCode key) { return sKeys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return sKeys.Contains(key) && !sPreviousKeys.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return !sKeys.Contains(key) && sPreviousKeys.Contains(key); }
 
