@@ -23,7 +23,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> sCoroutines = new List<Coroutine>();
 		static readonly List<Invocation> sInvokes = new List<Invocation>();
 		static readonly List<Object> sDestroyQueue = new List<Object>();
-		static readonly Dictionary<string, MethodInfo> sMethods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> sMethods = new Dictionary<(Type, string), MethodInfo>();
 		static HashSet<long> sContacts = new HashSet<long>();
 		static int sLoadRequest = -1;
 		static bool sLoading;
@@ -260,7 +260,7 @@ namespace UnityEngine
 		/// <summary>The message is looked up by name on the most derived type first, private ones included.</summary>
 		static MethodInfo FindMethod(Type type, string name)
 		{
-			string key = type.FullName + "." + name;
+			(Type, string) key = (type, name);
 			MethodInfo found;
 			if (sMethods.TryGetValue(key, out found))
 				return found;
@@ -547,6 +547,7 @@ namespace UnityEngine
 		static void Physics(float delta)
 		{
 			List<BoxCollider> boxes = new List<BoxCollider>();
+			List<Rigidbody> bodies = new List<Rigidbody>();
 			foreach (Component c in sComponents.ToArray())
 			{
 				Rigidbody body = c as Rigidbody;
@@ -560,14 +561,17 @@ namespace UnityEngine
 				}
 				BoxCollider box = c as BoxCollider;
 				if (box != null && box.enabled && Live(box))
+				{
 					boxes.Add(box);
+					bodies.Add(box.attachedRigidbody);
+				}
 			}
 			HashSet<long> contacts = new HashSet<long>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 				{
 					BoxCollider a = boxes[i], b = boxes[j];
-					Rigidbody bodyA = a.attachedRigidbody, bodyB = b.attachedRigidbody;
+					Rigidbody bodyA = bodies[i], bodyB = bodies[j];
 					if ((bodyA == null && bodyB == null) || (bodyA != null && bodyA == bodyB) || !Overlap(a, b))
 						continue;
 					long key = ((long)Math.Min(a.mId, b.mId) << 32) | (uint)Math.Max(a.mId, b.mId);
@@ -576,22 +580,22 @@ namespace UnityEngine
 						continue;
 					if (a.isTrigger || b.isTrigger)
 					{
-						Touch(a, b, bodyA, "OnTriggerEnter", b);
-						Touch(b, a, bodyB, "OnTriggerEnter", a);
+						Touch(a, bodyA, "OnTriggerEnter", b);
+						Touch(b, bodyB, "OnTriggerEnter", a);
 					}
 					else
 					{
 						Collision hitB = new Collision(), hitA = new Collision();
 						hitB.collider = b;
 						hitA.collider = a;
-						Touch(a, b, bodyA, "OnCollisionEnter", hitB);
-						Touch(b, a, bodyB, "OnCollisionEnter", hitA);
+						Touch(a, bodyA, "OnCollisionEnter", hitB);
+						Touch(b, bodyB, "OnCollisionEnter", hitA);
 					}
 				}
 			sContacts = contacts;
 		}
 
-		static void Touch(Collider self, Collider other, Rigidbody body, string message, object argument)
+		static void Touch(Collider self, Rigidbody body, string message, object argument)
 		{
 			SendTo(self.gameObject, message, argument);
 			if (body != null && body.gameObject != self.gameObject)
