@@ -6,16 +6,6 @@ using Xunit;
 /// <summary>Jobs 20 to 22: the effect scripts, the XML reader and the on-screen debug buttons.</summary>
 public class EffectTests : TestScene
 {
-	/// <summary>Runs frames until the condition holds, failing after the given seconds of frames.</summary>
-	static void RunUntil(Func<bool> condition, float seconds)
-	{
-		for (float t = 0f; !condition(); t += Step)
-		{
-			Assert.True(t < seconds, "the condition did not come true in " + seconds + " s");
-			EngineHost.Frame(Step);
-		}
-	}
-
 	/// <summary>Runs frames until the game clock has moved on by the given seconds.</summary>
 	static void RunGameTime(float seconds)
 	{
@@ -37,11 +27,6 @@ public class EffectTests : TestScene
 		Assert.Equal(expected.y, actual.g, 3);
 		Assert.Equal(expected.z, actual.b, 3);
 		Assert.Equal(expected.w, actual.a, 3);
-	}
-
-	static GameObject PowerUp()
-	{
-		return GameObject.Find("CoinPuller(Clone)") ?? GameObject.Find("DoubbleScore(Clone)");
 	}
 
 	/// <summary>Steers the ride into the right-hand limit until the died rider is spawned.</summary>

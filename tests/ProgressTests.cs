@@ -30,8 +30,7 @@ public class ProgressTests : TestScene
 		Run(2.1f);
 		Assert.True(Exists("CollectMoneyScreen(Clone)"));
 		Assert.True(Exists("TutorialCar(Clone)"));
-		for (float t = 0f; !tutorial.Tutorial5Finished && t < 5f; t += Step)
-			EngineHost.Frame(Step);
+		RunUntil(() => tutorial.Tutorial5Finished, 5f);
 		Assert.True(Exists("TutorialMoneyCollectedScreen(Clone)"));
 
 		Run(2.1f);
@@ -55,8 +54,7 @@ public class ProgressTests : TestScene
 		TutorialManager tutorial = TutorialManager.instance;
 		tutorial.Tutorial1Finished = tutorial.Tutorial2Finished = tutorial.Tutorial3Finished = tutorial.Tutorial4Finished = true;
 		tutorial.TutorialHandler();
-		for (float t = 0f; GamePlayHandler.instance._IsgameStart && t < 5f; t += Step)
-			EngineHost.Frame(Step);
+		RunUntil(() => !GamePlayHandler.instance._IsgameStart, 5f);
 		Assert.False(GamePlayHandler.instance._IsgameStart);
 		Assert.False(Exists("ResurrectScreen(Clone)"));
 		Run(1.5f);

@@ -124,8 +124,7 @@ public class RideTests : TestScene
 		StartRide();
 		TutorialCarScript car = Array.Find(ObstacleCreation.instance.loadedpattern.GetComponentsInChildren<TutorialCarScript>(), c => c.eAICarState == TutorialCarScript.AICarStatus.Idle);
 		Rider.transform.position = new Vector3(car.transform.position.x, Rider.transform.position.y, Rider.transform.position.z);
-		for (float t = 0f; GamePlayHandler.instance._IsgameStart && t < 6f; t += Step)
-			EngineHost.Frame(Step);
+		RunUntil(() => !GamePlayHandler.instance._IsgameStart, 6f);
 		Assert.False(GamePlayHandler.instance._IsgameStart);
 		Assert.True(Exists("DiedPlayer(Clone)"));
 		Assert.False(Rider.GetComponent<Collider>().enabled);
@@ -267,14 +266,9 @@ public class RideTests : TestScene
 		StartRide();
 		Untouchable();
 		Run(14f);
-		Assert.Null(GameObject.FindGameObjectWithTag("Dubblescore") ?? GameObject.FindGameObjectWithTag("CoinPuller"));
-		GameObject powerUp = null;
-		for (float t = 0f; powerUp == null && t < 15f; t += Step)
-		{
-			EngineHost.Frame(Step);
-			powerUp = GameObject.FindGameObjectWithTag("Dubblescore") ?? GameObject.FindGameObjectWithTag("CoinPuller");
-		}
-		Assert.NotNull(powerUp);
+		Assert.Null(PowerUp());
+		RunUntil(() => PowerUp() != null, 15f);
+		GameObject powerUp = PowerUp();
 		Assert.Same(ObstacleCreation.instance.loadedpattern.transform, powerUp.transform.parent);
 		Assert.True(powerUp.transform.position.z > Rider.transform.position.z + 100f);
 

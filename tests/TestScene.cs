@@ -96,6 +96,22 @@ public abstract class TestScene : IDisposable
 		Assert.True(Exists("GameOverScreen(Clone)"));
 	}
 
+	/// <summary>Runs frames until the condition holds, failing after the given seconds of frames.</summary>
+	protected static void RunUntil(Func<bool> condition, float seconds)
+	{
+		for (float t = 0f; !condition(); t += Step)
+		{
+			Assert.True(t < seconds, "the condition did not come true in " + seconds + " s");
+			EngineHost.Frame(Step);
+		}
+	}
+
+	/// <summary>A power-up that PowerUpManager put on the road, if any.</summary>
+	protected static GameObject PowerUp()
+	{
+		return GameObject.Find("CoinPuller(Clone)") ?? GameObject.Find("DoubbleScore(Clone)");
+	}
+
 	protected static void Run(float seconds)
 	{
 		for (float t = 0f; t < seconds - 1e-4f; t += Step)
