@@ -232,11 +232,11 @@ public class GamePlayHandler : MonoBehaviour {
 				}
 			}
 			if (ScoreHandlervar.RideTotleCoin >= 10) {
-				PlayerPrefs.SetInt ("MissionTask2", 1);
+				PlayerPrefs.SetInt ("MissionTask3", 1);
 				print ("Mission1Task1Complete");
 			}
 			if (ScoreHandlervar.VehicalPassCount >= 30) {
-				PlayerPrefs.SetInt ("MissionTask3", 1);
+				PlayerPrefs.SetInt ("MissionTask2", 1);
 				print ("Mission1Task1Complete");
 			}
 			break;
@@ -507,6 +507,7 @@ public class GamePlayHandler : MonoBehaviour {
 	}
 
 	IEnumerator wait(){
+		Time.timeScale = 1;
 		ResurrectCondition ();
 		yield return new WaitForSeconds (1);
 		if(GameObject.Find("GameplayTutorialManager(Clone)") == null){

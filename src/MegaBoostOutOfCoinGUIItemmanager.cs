@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Out-of-coins prompt; "Yes" goes to the shop and "No", back, or tapping the backdrop resumes the
-/// run.
+/// run, turning the head-start countdown's input back on.
 /// </summary>
 public class MegaBoostOutOfCoinGUIItemmanager : GUIItemsManager 
 {
@@ -88,6 +88,8 @@ public class MegaBoostOutOfCoinGUIItemmanager : GUIItemsManager
                 GamePlayHandler.instance._IsgameStart = true;
                 GamePlayHandler.instance._IsResume = true;
                 GamePlayHandler.instance.LoadGamePlayScreen();
+                if (GameObject.Find("GameplaySubscreenManager(Clone)") != null)
+                    GameObject.Find("GameplaySubscreenManager(Clone)").GetComponent<ScreenManager>().EnableInput();
             }
 		
 			// Tapping the backdrop resumes only in the variants whose buttons were hidden, so
@@ -102,6 +104,8 @@ public class MegaBoostOutOfCoinGUIItemmanager : GUIItemsManager
 					GamePlayHandler.instance._IsgameStart = true;
 					GamePlayHandler.instance._IsResume = true;
 					GamePlayHandler.instance.LoadGamePlayScreen();
+					if (GameObject.Find("GameplaySubscreenManager(Clone)") != null)
+						GameObject.Find("GameplaySubscreenManager(Clone)").GetComponent<ScreenManager>().EnableInput();
 				}
 			}
 
@@ -115,5 +119,7 @@ public class MegaBoostOutOfCoinGUIItemmanager : GUIItemsManager
         GamePlayHandler.instance._IsgameStart = true;
         GamePlayHandler.instance._IsResume = true;
         GamePlayHandler.instance.LoadGamePlayScreen();
+        if (GameObject.Find("GameplaySubscreenManager(Clone)") != null)
+            GameObject.Find("GameplaySubscreenManager(Clone)").GetComponent<ScreenManager>().EnableInput();
     }
 }

@@ -62,6 +62,7 @@ public class ProgressTests : TestScene
 		Assert.False(Exists("TutorialTiltScreen(Clone)"));
 		Assert.Equal(0, ScoreHandler._instance.ResurrectCount);
 		Assert.True(GamePlayHandler.instance._IsgameStart);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -96,8 +97,11 @@ public class ProgressTests : TestScene
 	public void AnUnfinishedMissionShowsItsTicksAndTheBackKeyClosesACompletedOneOnce()
 	{
 		StartRide();
+		ScoreHandler._instance.RideTotleCoin = 10;
 		EndRide();
 		Assert.Equal("MissionUnComplete", TextureOf("Task1State"));
+		Assert.Equal("MissionUnComplete", TextureOf("Task2State"));
+		Assert.Equal("MissionComplete", TextureOf("Task3State"));
 		Assert.Equal("1: Reach 500 meters.", TextOf("Task1"));
 		Assert.False(Exists("MissionCompleteScreen(Clone)"));
 

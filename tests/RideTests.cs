@@ -230,7 +230,7 @@ public class RideTests : TestScene
 	}
 
 	[Fact]
-	public void AHeadStartNeedsMoreCoinsThanItsPriceElseThePromptPauses()
+	public void AHeadStartNeedsMoreCoinsThanItsPriceElseThePromptPausesAndNoGivesItsButtonsBack()
 	{
 		PlayerPrefs.SetInt("C1", 1000);
 		StartRide();
@@ -245,6 +245,8 @@ public class RideTests : TestScene
 		Run(0.5f);
 		Assert.True(GamePlayHandler.instance._IsgameStart);
 		Assert.True(Exists("GamePlayScreen(Clone)"));
+		Tap("headstartbutton");
+		Assert.Equal(500, PlayerPrefs.GetInt("C1"));
 	}
 
 	[Fact]

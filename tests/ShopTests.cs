@@ -38,6 +38,7 @@ public class ShopTests : TestScene
 		Assert.Equal(97000, PlayerPrefs.GetInt("C1"));
 		Tap("500CoinsNoCops");
 		Assert.Equal(97000, PlayerPrefs.GetInt("C1"));
+		Assert.Equal("NoCopActivatedTexture", TextureOf("500CoinsNoCops"));
 
 		Tap("HitGirl25000");
 		Assert.Equal(17000, PlayerPrefs.GetInt("C1"));
