@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// A screen of pages side by side: once InitScroll has run and the screen is settled, a drag
-/// scrolls its items sideways and a release settles them on the nearest page.
+/// A screen of pages side by side: once InitScroll has run and the screen is settled, a drag, even
+/// one begun while the screen came in, scrolls its items sideways and a release settles them on the
+/// nearest page.
 /// </summary>
 public abstract class ScrollAndPaging : GUIItemsManager {
 
@@ -23,15 +24,20 @@ public abstract class ScrollAndPaging : GUIItemsManager {
 
 	void Update()
 	{
-		if(!mbScrolling || meState != eGUI_ITEMS_MANAGER_STATE.Settled)
+		if(!mbScrolling)
 		{
 			return;
 		}
+		// A drag may begin while the items come in; the page follows it once settled.
 		if(Input.GetMouseButtonDown(0))
 		{
 			mbDragging = true;
 			mDragStartX = transform.localPosition.x;
 			mDragStartMouseX = Input.mousePosition.x;
+		}
+		if(meState != eGUI_ITEMS_MANAGER_STATE.Settled)
+		{
+			return;
 		}
 		if(mbDragging && Input.GetMouseButton(0))
 		{

@@ -94,14 +94,15 @@ public class ShopTests : TestScene
 	}
 
 	[Fact]
-	public void TheGaragePageScrollsToItsSecondPageAndSettlesOnTheNearest()
+	public void TheGaragePageScrollsToItsSecondPageEvenForADragBegunAsItCameInAndSettlesOnTheNearest()
 	{
-		OpenGarage(0);
-		Transform page = GameObject.Find("GaragePage(Clone)").transform;
+		LoadGame();
+		Tap("Garrage");
 		EngineHost.SetTouch(true, new Vector2(600f, 240f));
 		Run(0.1f);
+		Transform page = GameObject.Find("GaragePage(Clone)").transform;
 		EngineHost.SetTouch(true, new Vector2(120f, 240f));
-		Run(0.1f);
+		Run(0.4f);
 		Assert.Equal(-0.6f, page.localPosition.x, 3);
 		EngineHost.SetTouch(false, new Vector2(120f, 240f));
 		Run(0.1f);
