@@ -4,8 +4,9 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// The host's part: names the PlayerPrefs file, loads the loading scene, then reads one command a
-/// line and plays it. End of input or a quit request from the game ends the program.
+/// The host's part: names the PlayerPrefs file and the build type, loads the loading scene, then
+/// reads one command a line and plays it. End of input or a quit request from the game ends the
+/// program.
 /// </summary>
 public static class Program
 {
@@ -13,6 +14,8 @@ public static class Program
 	{
 		string prefs = args.Length > 0 ? args[0] : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".motorbike-prefs");
 		EngineHost.SetPrefsFile(prefs);
+		if (args.Length > 1)
+			ExternalInterfaceHandler.Instance.BuildType = (eEXTERNAL_Build_Type)Enum.Parse(typeof(eEXTERNAL_Build_Type), args[1]);
 		Scenes.Register();
 		EngineHost.LoadScene(0);
 		string line;
@@ -48,8 +51,11 @@ public static class Program
 					EngineHost.Click(target);
 				break;
 			case "hold":
+				float x = argument.Length > 0 ? float.Parse(argument, CultureInfo.InvariantCulture) : 0.5f;
+				EngineHost.SetTouch(true, new Vector2(x * Screen.width, Screen.height / 2f));
+				break;
 			case "release":
-				EngineHost.SetTouch(command == "hold", new Vector2(Screen.width / 2f, Screen.height / 2f));
+				EngineHost.SetTouch(false);
 				break;
 			case "tilt":
 				EngineHost.SetAcceleration(new Vector3(float.Parse(argument, CultureInfo.InvariantCulture), 0f, 0f));
@@ -69,15 +75,23 @@ public static class Program
 		}
 	}
 
-	/// <summary>The open screens, then every visible text and image.</summary>
+	/// <summary>
+	/// The open screens, then every visible text, button and image whose screen position (a
+	/// fraction of the screen) lies on the screen, then the listener's volume and what is playing.
+	/// </summary>
 	static void Show()
 	{
 		foreach (GameObject go in EngineHost.Objects)
 			if (go.activeInHierarchy && go.GetComponent<GUIItemsManager>() != null)
 				Console.WriteLine("screen: " + go.name);
+		string playing = string.Empty;
 		foreach (GameObject go in EngineHost.Objects)
 		{
-			if (!go.activeInHierarchy)
+			AudioSource source = go.GetComponent<AudioSource>();
+			if (source != null && source.isPlaying)
+				playing += " " + source.clip.name;
+			Vector3 position = go.transform.position;
+			if (!go.activeInHierarchy || position.x < 0f || position.x > 1f || position.y < 0f || position.y > 1f)
 				continue;
 			GUIText text = go.GetComponent<GUIText>();
 			if (text != null && text.enabled)
@@ -88,5 +102,6 @@ public static class Program
 			if (image != null && image.enabled)
 				Console.WriteLine("  " + go.name + ": [" + (image.texture == null ? string.Empty : image.texture.name) + "]");
 		}
+		Console.WriteLine("  sound: volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture) + ", playing" + (playing.Length > 0 ? playing : " nothing"));
 	}
 }

@@ -185,7 +185,7 @@ namespace UnityEngine
 		public float volume = 1f;
 		bool mPlaying;
 
-		public bool isPlaying { get { return mPlaying; } }
+		public bool isPlaying { get { return mPlaying && clip != null; } }
 		public void Play() { mPlaying = clip != null; }
 		public void Stop() { mPlaying = false; }
 		public void PlayOneShot(AudioClip clip) { }
