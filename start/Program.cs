@@ -76,8 +76,9 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The open screens, then every visible text, button and image whose screen position (a
-	/// fraction of the screen) lies on the screen, then the listener's volume and what is playing.
+	/// The open screens, then every visible text, button and image that is seen: a screen's item while
+	/// its position (a fraction of the screen) lies on the screen, any other (a pop-up the game places
+	/// in the world) while it lasts; then the listener's volume and what is playing.
 	/// </summary>
 	static void Show()
 	{
@@ -91,7 +92,8 @@ public static class Program
 			if (source != null && source.isPlaying)
 				playing += " " + source.clip.name;
 			Vector3 position = go.transform.position;
-			if (!go.activeInHierarchy || position.x < 0f || position.x > 1f || position.y < 0f || position.y > 1f)
+			bool offScreen = position.x < 0f || position.x > 1f || position.y < 0f || position.y > 1f;
+			if (!go.activeInHierarchy || (offScreen && go.transform.GetComponentInParent<GUIItemsManager>() != null))
 				continue;
 			GUIText text = go.GetComponent<GUIText>();
 			if (text != null && text.enabled)
