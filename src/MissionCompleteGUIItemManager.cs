@@ -19,9 +19,9 @@ public class MissionCompleteGUIItemManager : GUIItemsManager
 
         Init();
         backButton = false;
-	   // Always reset to false here, so the inspector value has no effect and the switch below
-	   // never runs.
-	   MissionMultiplierEnable = false;
+	   // Always set here, so the inspector value has no effect and the switch below grants the
+	   // reward.
+	   MissionMultiplierEnable = true;
         // Cleared again in OnExitAnimationCompleted, so the flag holds only while the dialog is
         // shown.
         GamePlayHandler.instance.IsMissionCompleted = true;
@@ -42,10 +42,9 @@ public class MissionCompleteGUIItemManager : GUIItemsManager
                 // exists, so they run once.
                 if (GameObject.Find("MissionCompleteScreenManager(Clone)") != null)
                 {
-                    // Both start at 0 on each press, so every case sets the multiplier to at most
-                    // 1, never building on earlier missions.
+                    // The multiplier builds on the stored one, one up per mission, up to 10.
                     int multiply = 0;
-                    int tempo = 0;
+                    int tempo = PlayerPrefs.GetInt("MissionMultiPlier");
                     print("destroy");   
                     GameObject.Find("MissionCompleteScreenManager(Clone)").GetComponent<ScreenManager>().closeScreenManager();
                     GamePlayHandler.instance.ResetMissionTask();
@@ -55,8 +54,8 @@ public class MissionCompleteGUIItemManager : GUIItemsManager
                     {
                         switch (missionprefs)
                         {
-                            // Each case sets a reward of 100 coins and a multiplier of 1, except
-                            // case 9, which leaves the multiplier at 0.
+                            // Each case sets a reward of 100 coins and raises the multiplier by
+                            // one, except case 9, which keeps it.
                             case 0: multiply = 100;
                                 {
                                     if (tempo < 10)
@@ -149,8 +148,7 @@ public class MissionCompleteGUIItemManager : GUIItemsManager
                     // Saved before GetMultiplier, which reads this value.
                     PlayerPrefs.SetInt("MissionMultiPlier", tempo);
                     ScoreHandler._instance.GetMultiplier();
-                    // With the switch skipped, multiply stays 0, so no coins are added and only
-                    // the mission index moves on.
+                    // Each mission's case adds 100 coins.
                     PlayerPrefs.SetInt("C1",PlayerPrefs.GetInt("C1") +multiply);
                     // The mission index goes up by one per completion, so the mission list shows
                     // the next mission.
@@ -185,7 +183,7 @@ public class MissionCompleteGUIItemManager : GUIItemsManager
             if (GameObject.Find("MissionCompleteScreenManager(Clone)") != null)
             {
                 int multiply = 0;
-                int tempo = 0;
+                int tempo = PlayerPrefs.GetInt("MissionMultiPlier");
                 print("destroy");
                 GameObject.Find("MissionCompleteScreenManager(Clone)").GetComponent<ScreenManager>().closeScreenManager();
                 GamePlayHandler.instance.ResetMissionTask();

@@ -82,12 +82,14 @@ public class ProgressTests : TestScene
 		Run(0.1f);
 		Assert.False(GamePlayHandler.instance._IsgameStart);
 
+		int coins = PlayerPrefs.GetInt("C1");
 		Tap("OK");
 		Run(0.5f);
 		Assert.False(Exists("MissionCompleteScreenManager(Clone)"));
 		Assert.Equal(1, PlayerPrefs.GetInt("CurrentSelectedMission"));
 		Assert.Equal(0, PlayerPrefs.GetInt("MissionTask1"));
-		Assert.Equal(1, PlayerPrefs.GetInt("MissionMultiPlier"));
+		Assert.Equal(coins + 100, PlayerPrefs.GetInt("C1"));
+		Assert.Equal(2, PlayerPrefs.GetInt("MissionMultiPlier"));
 		Tap("Retry");
 		Run(0.5f);
 		Assert.True(GamePlayHandler.instance._IsgameStart);
@@ -113,9 +115,12 @@ public class ProgressTests : TestScene
 		Run(0.5f);
 		EndRide();
 		Assert.True(Exists("MissionCompleteScreen(Clone)"));
+		int coins = PlayerPrefs.GetInt("C1");
 		Back();
 		Back();
 		Assert.Equal(5, PlayerPrefs.GetInt("CurrentSelectedMission"));
+		Assert.Equal(coins + 100, PlayerPrefs.GetInt("C1"));
+		Assert.Equal(2, PlayerPrefs.GetInt("MissionMultiPlier"));
 	}
 
 	[Fact]
