@@ -125,10 +125,11 @@ public class PlayerController : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        // Start can run before GamePlayHandler.instance exists, so Update does nothing until the
-        // handler has been found.
+        // Start can run before GamePlayHandler.instance exists, so Update looks it up again and
+        // does nothing until the handler has been found.
         if (mGameplay == null)
         {
+            mGameplay = GamePlayHandler.instance;
             return;
         }
 

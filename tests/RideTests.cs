@@ -35,6 +35,24 @@ public class RideTests : TestScene
 	}
 
 	[Fact]
+	public void TheRiderRidesWhenTheGameplayHandlerStartsAfterIt()
+	{
+		LoadGame();
+		EngineHost.LoadScene(1);
+		GamePlayHandler handler = GameObject.Find("GamePlayHandler").GetComponent<GamePlayHandler>();
+		handler.enabled = false;
+		EngineHost.Frame(Step);
+		handler.enabled = true;
+		EngineHost.Frame(Step);
+		Tap("Play");
+		Run(0.5f);
+		Untouchable();
+		float z = Rider.transform.position.z;
+		Run(0.5f);
+		Assert.True(Rider.transform.position.z > z);
+	}
+
+	[Fact]
 	public void SpeedStopsRisingAt110()
 	{
 		StartRide();
