@@ -267,6 +267,7 @@ public class ScoreHandler : MonoBehaviour {
 	public void Init()
 	{
 		ResurrectCount = 0;
+		mRewardMuiltipler = 1;
 		mVPlayerStartPos = StartPlayerPos;
 		mCoins =0;
 		TotleCoins=0;

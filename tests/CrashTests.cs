@@ -180,6 +180,21 @@ public class CrashTests : TestScene
 	}
 
 	[Fact]
+	public void EachRideOffersTheRewardPastTheSameDistance()
+	{
+		StartRide();
+		Untouchable();
+		ScoreHandler._instance.mfDistenceTravelled = 2800f;
+		Run(0.1f);
+		EndRide();
+		Tap("Retry");
+		Run(0.5f);
+		ScoreHandler._instance.mfDistenceTravelled = 2800f;
+		Run(0.1f);
+		Assert.Equal(2, RewardMobHandler.mInstance.Calls.FindAll(call => call == "CreateObjectInGame").Count);
+	}
+
+	[Fact]
 	public void TheHighScoreIsKeptOnlyWhenBeaten()
 	{
 		PlayerPrefs.SetInt("HighScore2", 100000);
