@@ -31,7 +31,7 @@ public class StoneExplosion : MonoBehaviour {
 			if (hit.GetComponent<Rigidbody>()) {
 				if(hit.GetComponent<Rigidbody>().transform.tag == "StarEffect"){
 					print("Inside the explosion");
-					hit.GetComponent<Rigidbody>().AddExplosionForce(power, transform.up, 0.05f, 0.05f);
+					hit.GetComponent<Rigidbody>().AddExplosionForce(power, transform.position, 0.05f, 0.05f);
 				}
 			}
 		}

@@ -266,6 +266,7 @@ public class EffectTests : TestScene
 			star = Stone("Star", "StarEffect");
 			plain = Stone("Plain", "Untagged");
 			StoneExplosion explosion = new GameObject("Explosion").AddComponent<StoneExplosion>();
+			explosion.transform.position = new Vector3(5f, 0f, 0f);
 			explosion.colliders = new Collider[] { star.GetComponent<Collider>(), plain.GetComponent<Collider>() };
 			explosion.power = 100f;
 			explosion.camera = camera;
@@ -273,7 +274,7 @@ public class EffectTests : TestScene
 		});
 		EngineHost.Frame(Step);
 		Assert.True(Exists("ExplosionCamera(Clone)"));
-		Assert.True(star.velocity.y > 0f);
+		Assert.True(star.velocity.x > 0f && star.velocity.y > 0f);
 		Assert.Equal(Vector3.zero, plain.velocity);
 
 		Run(0.9f);
@@ -283,12 +284,12 @@ public class EffectTests : TestScene
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	/// <summary>A stone on the explosion's up point, where the explosion pushes.</summary>
+	/// <summary>A stone just beside the explosion, within its reach.</summary>
 	static Rigidbody Stone(string name, string tag)
 	{
 		GameObject stone = new GameObject(name);
 		stone.tag = tag;
-		stone.transform.position = Vector3.up;
+		stone.transform.position = new Vector3(5.01f, 0f, 0f);
 		stone.AddComponent<BoxCollider>();
 		Rigidbody body = stone.AddComponent<Rigidbody>();
 		body.useGravity = false;
