@@ -292,7 +292,7 @@ public class GamePlayHandler : MonoBehaviour {
 			break;
 		case 5:
 			if (miCrossVehicle < 40) {
-				miCrossVehicle = ScoreHandlervar.VehicalPassCount - miCrossVehicle;
+				miCrossVehicle = ScoreHandlervar.VehicalPassCount;
 			}
 			TotleDistenceTravelled = PlayerPrefs.GetInt ("TotleDistenceTravelled") + Mathf.CeilToInt (ScoreHandlervar.mfDistenceTravelled);
 			PlayerPrefs.SetInt ("TotleDistenceTravelled", TotleDistenceTravelled);

@@ -124,6 +124,21 @@ public class ProgressTests : TestScene
 	}
 
 	[Fact]
+	public void MissionFiveCountsThePassesOfEachRideTowardsForty()
+	{
+		PlayerPrefs.SetInt("CurrentSelectedMission", 4);
+		StartRide();
+		ScoreHandler._instance.VehicalPassCount = 25;
+		EndRide();
+		Assert.Equal(0, PlayerPrefs.GetInt("MissionTask1"));
+		Tap("Retry");
+		Run(0.5f);
+		ScoreHandler._instance.VehicalPassCount = 45;
+		EndRide();
+		Assert.Equal(1, PlayerPrefs.GetInt("MissionTask1"));
+	}
+
+	[Fact]
 	public void TheMissionListShowsReachedMissionsAndLocksTheRest()
 	{
 		PlayerPrefs.SetInt("CurrentSelectedMission", 3);
