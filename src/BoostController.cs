@@ -279,7 +279,7 @@ public class BoostController : MonoBehaviour
 	void BoostDecrement ()
 	{
 		// An empty meter uses one stored booster and refills to the maximum; with none stored it
-		// stays below the minimum.
+		// stops at zero.
 		_fcurrentBoost -= Time.deltaTime * _fBoostDecrement;
 		if (_fcurrentBoost < _fminBoost) {
 			if(PlayerPrefs.GetInt("TotalBoost") > 0)
@@ -294,7 +294,7 @@ public class BoostController : MonoBehaviour
 
 			}
 		}
-		Mathf.Clamp (_fcurrentBoost, 0, _fmaxBoost);
+		_fcurrentBoost = Mathf.Clamp (_fcurrentBoost, 0, _fmaxBoost);
 	}
 	void BoostIncrement ()
 	{
@@ -356,7 +356,7 @@ public class BoostController : MonoBehaviour
 
 			}
 		}
-		Mathf.Clamp (_fTutorialCurrentBoost, 0, _fmaxBoost);
+		_fTutorialCurrentBoost = Mathf.Clamp (_fTutorialCurrentBoost, 0, _fmaxBoost);
 	}
 	void BoostIncrement1 ()
 	{
