@@ -427,7 +427,7 @@ public class GamePlayHandler : MonoBehaviour {
 		case 6:
 			if (PlayerPrefs.GetInt ("MissionTask1") == 1 && PlayerPrefs.GetInt ("MissionTask2") == 1 && PlayerPrefs.GetInt ("MissionTask3") == 1) {
 				Instantiate (MissionCompleteScreenManager);
-				PlayerPrefs.SetInt ("TotleMagnetCoinCollection", TotleDistenceTravelled);
+				PlayerPrefs.SetInt ("TotleMagnetCoinCollection", 0);
 			} 
 			break;
 		case 7:
