@@ -132,11 +132,11 @@ public class MissionSetCompletionHandler : MonoBehaviour
             case 11:
                 {
 
-                    // After the last mission the texture is cleared only when the multiplier label
-                    // exists, and the multiplier text is left as it was.
+                    // After the last mission the texture and both labels are cleared.
+                    MissionSetTexture.texture = null;
                     if (MultiplierText != null)
                     {
-                        MissionSetTexture.texture = null;
+                        MultiplierText.text = null;
                     }
                     if (CoinMultiplierText != null)
                     {

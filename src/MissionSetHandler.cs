@@ -207,8 +207,9 @@ public class MissionSetHandler : MonoBehaviour {
 		case 11:
 			// Task2 and Task3 keep whatever text they had before this call.
 			Task1.text = "ALL Mission Complete";
+			MissionSetTexture.texture=null;
 			if (MultiplierText != null) {
-				MissionSetTexture.texture=null;
+				MultiplierText.text = null;
 			}
 			if (CoinMultiplierText != null) {
 				CoinMultiplierText.text = null;
