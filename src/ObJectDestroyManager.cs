@@ -22,10 +22,11 @@ public class ObJectDestroyManager : MonoBehaviour {
 	
 		if (GamePlayHandler.instance._IsgameStart) {
 			// CheckActive becomes false only after a pause, so the child is shown again once play
-			// restarts.
+			// restarts, and the next pause hides it again.
 			if(!CheckActive)
 			{
 				child.SetActive(true);
+				CheckActive = true;
 			}
 			// Time only accumulates while the game is running, so paused time does not count
 			// toward DelayTime.
