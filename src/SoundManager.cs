@@ -184,7 +184,6 @@ public class SoundManager : MonoBehaviour
     {
 		if (soundFX && PoliceCarAudioSorce.clip != PoliceIndicatorClip) {
 			PoliceCarAudioSorce.clip = PoliceIndicatorClip;
-			PoliceCarAudioSorce.PlayOneShot (PoliceIndicatorClip);
 			PoliceCarAudioSorce.Play ();
 		}
     }
@@ -199,7 +198,6 @@ public class SoundManager : MonoBehaviour
     {
 		if (soundFX && VehicleCrossAudioSorce.clip != VehicleCrossWithBoostClip) {
 			VehicleCrossAudioSorce.clip = VehicleCrossWithBoostClip;
-			VehicleCrossAudioSorce.PlayOneShot (VehicleCrossWithBoostClip);
 			VehicleCrossAudioSorce.Play ();
 		}
     }
