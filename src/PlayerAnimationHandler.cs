@@ -65,10 +65,12 @@ public class PlayerAnimationHandler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// No return to Idle here; Boost keeps playing until another call changes it.
+	/// No return to Idle here; Boost keeps playing until another call changes it, and a turn's
+	/// pending return to Idle is dropped, as for the jumps.
 	/// </summary>
 	public void BoostAnimation()
 	{
+		StopAllCoroutines ();
 		PlayerAnimation.Play ("Boost");
 
 	}
@@ -76,6 +78,7 @@ public class PlayerAnimationHandler : MonoBehaviour {
 
 	public void BoostIdleAnimation()
 	{
+		StopAllCoroutines ();
 		PlayerAnimation.Play ("BoostPosition");
 		
 
@@ -96,6 +99,7 @@ public class PlayerAnimationHandler : MonoBehaviour {
 	public void InitialJump()
 	{
 
+		StopAllCoroutines ();
 		PlayerAnimation.Play ("InitialJump");
 
 	}
@@ -103,19 +107,21 @@ public class PlayerAnimationHandler : MonoBehaviour {
 	public void SettleJumpAnimation()
 	{
 		
+		StopAllCoroutines ();
 		PlayerAnimation.Play ("SettleInGround");
 	}
 
 	public void JumpInAir()
 	{
 	
+		StopAllCoroutines ();
 		PlayerAnimation.Play ("AirJump");
 	}
 
 
 	/// <summary>
 	/// Waits the clip's full length, then plays Idle. An earlier wait still running will still call
-	/// Idle when its time is up, even if another clip started since.
+	/// Idle when its time is up, even if another turn clip started since; boost and jumps stop it.
 	/// </summary>
 	IEnumerator wait(Animation CurrentAnimation,string CurrentClip)
 	{

@@ -220,6 +220,8 @@ namespace UnityEngine
 			return StartCoroutine((IEnumerator)EngineHost.Call(this, methodName));
 		}
 
+		public void StopAllCoroutines() { EngineHost.StopCoroutines(this); }
+
 		public void Invoke(string methodName, float time) { EngineHost.Invoke(this, methodName, time); }
 
 		public static void print(object message) { Debug.Log(message); }
