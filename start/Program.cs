@@ -97,7 +97,7 @@ public static class Program
 				continue;
 			GUIText text = go.GetComponent<GUIText>();
 			if (text != null && text.enabled)
-				Console.WriteLine("  " + go.name + ": " + text.text.Replace("\n", " "));
+				Console.WriteLine("  " + go.name + ": " + (text.text ?? string.Empty).Replace("\n", " "));
 			if (go.GetComponent<UnityEngine.UI.Button>() != null)
 				Console.WriteLine("  " + go.name + ": <button>");
 			GUITexture image = go.GetComponent<GUITexture>();
